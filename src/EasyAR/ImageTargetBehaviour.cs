@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace EasyAR
+{
+	/// <summary>
+	/// Concrete image target; all behaviour comes from ImageTargetBaseBehaviour.
+	/// </summary>
+	public class ImageTargetBehaviour : ImageTargetBaseBehaviour
+	{
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System.IO;
+using LitJson;
+
+/// <summary>
+/// Holds the image-target names shared with ARPathJosn.
+/// </summary>
+public class JsonDataManager : MonoBehaviour
+{
+    void Awake()
+    {
+    }
+    void Start()
+    {
+    }
+    public static List<string> m_ImageTargetName = new List<string>();
+    public void ReshImageTarget()
+    {
+        DirectoryInfo direction = new DirectoryInfo(PathManager.m_PicturePath);
+        FileInfo[] files = direction.GetFiles();
+
+        for (int i = 0; i < files.Length; i++)
+        {
+            DebugLog.Log(files[i].Name);
+            // Strips the last four characters, e.g. "page1.jpg" becomes "page1"; a name shorter
+            // than four characters throws. Names are appended, never cleared, so repeated calls
+            // add duplicates.
+            m_ImageTargetName.Add(files[i].Name.Substring(0, files[i].Name.Length - 4));
+        }
+
+    }
+
+}

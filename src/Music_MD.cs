@@ -1,0 +1,143 @@
+using UnityEngine;
+
+
+public class Music_MD : MonoBehaviour {
+
+    /// <summary>
+    /// 暂停播放声音
+    /// </summary>
+    private bool isMusicPauseOnce;
+
+    /// <summary>
+    /// 继续播放声音
+    /// </summary>
+    private bool isMusicPlayeOnce;
+
+    /// <summary>
+    /// 各部件对应的声音
+    /// </summary>
+    public AudioSource[] music;
+
+    /// <summary>
+    /// 声音序号
+    /// </summary>
+    private int mount;
+
+
+    /// <summary>
+    /// 开始播放声音
+    /// </summary>
+    public void StartMusic()
+    {
+        // mount is the index of the clip about to play; it advances after each call and wraps to 0
+        // after the last clip.
+        Debug.Log("播放的声音序号：" + mount);
+
+        //① 防止音乐重叠同时播放
+
+        for (int i = 0; i < music.Length; i++)
+        {
+            // Deactivating every source stops whatever was still playing so only one narration is
+            // heard.
+            music[i].gameObject.SetActive(false);
+        }
+
+        music[mount].gameObject.SetActive(true);
+
+        if (music[mount] != null)
+        {
+            music[mount].SetScheduledStartTime(0.001);
+            music[mount].Play();
+        }
+
+        // Example with three clips: calls play 0, 1, 2, then 0 again.
+        mount++;
+
+        if (mount == music.Length)
+        {
+            mount = 0;
+        }
+
+    }
+
+
+    /// <summary>
+    /// 控制音乐的播放
+    /// </summary>
+    private void MusicControal()
+    {
+
+        // Driven by a pause flag elsewhere; the once flags make each pause or resume act on a
+        // single frame only.
+        if (AnimatorPlayBtn.isMusicPause)
+        {
+            if (!isMusicPauseOnce)
+            {
+                if (mount > 0)
+                {
+                    Debug.Log("暂停的声音序号：" + (mount - 1));
+                    music[mount - 1].Pause();
+                }
+
+                // After a wrap mount is 0, so the last clip is the one that may still be playing.
+                if (music[music.Length - 1].gameObject.activeSelf)
+                {
+                    music[music.Length - 1].Pause();
+                }
+                isMusicPauseOnce = true;
+                isMusicPlayeOnce = false;
+            }
+
+        }
+        else
+        {
+            if (!isMusicPlayeOnce)
+            {
+                if (mount > 0)
+                {
+                    Debug.Log("暂停的声音序号：" + (mount - 1));
+
+                    // A clip at time 0 never started, so it is deactivated; Play on an inactive
+                    // source does not sound.
+                    if (music[mount - 1].time == 0)
+                    {
+                        music[mount - 1].gameObject.SetActive(false);
+                    }
+
+                    music[mount - 1].Play();
+                }
+                else
+                {
+                    // mount of 0 here means the last clip was the most recent one started.
+                    music[music.Length - 1].Play();
+                }
+
+
+                isMusicPlayeOnce = true;
+                isMusicPauseOnce = false;
+            }
+
+        }
+    }
+
+    // Use this for initialization
+    void Start()
+    {
+        isMusicPlayeOnce = false;
+
+        isMusicPlayeOnce = false;
+
+        mount = 0;
+
+        for (int i = 0; i < music.Length; i++)
+        {
+            music[i].gameObject.SetActive(false);
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        MusicControal();
+    }
+}
