@@ -47,6 +47,8 @@ public class ARPathJosn : MonoBehaviour
     {
         JsonData jsonObject = new JsonData();
         JsonData imageArray = new JsonData();
+        // An array from the start, so that no picture still writes "images":[].
+        imageArray.SetJsonType(JsonType.Array);
         jsonObject["images"] = imageArray;
         // Reads m_ImageTargetName as it stands, so ReshImageTarget must have filled it first; an
         // empty list gives an empty "images" array.

@@ -20,12 +20,13 @@ public class JsonDataManager : MonoBehaviour
         DirectoryInfo direction = new DirectoryInfo(PathManager.m_PicturePath);
         FileInfo[] files = direction.GetFiles();
 
+        m_ImageTargetName.Clear();
         for (int i = 0; i < files.Length; i++)
         {
             DebugLog.Log(files[i].Name);
             // Strips the last four characters, e.g. "page1.jpg" becomes "page1"; a name shorter
-            // than four characters throws. Names are appended, never cleared, so repeated calls
-            // add duplicates.
+            // than four characters throws. The list is cleared first, so a refresh lists each
+            // picture once.
             m_ImageTargetName.Add(files[i].Name.Substring(0, files[i].Name.Length - 4));
         }
 

@@ -50,6 +50,7 @@ public class theOperationOfOneInstruction : MonoBehaviour
         buttonZhilingyima();
         buttonQushuju();
         buttonjiafajisuan();
+        buttonBack();
     }
 
     // Update is called once per frame
@@ -179,8 +180,8 @@ public class theOperationOfOneInstruction : MonoBehaviour
     }
 
     /// <summary>
-    /// Never registered in Start, so the back button only resets state if this is wired up
-    /// elsewhere.
+    /// Registered in Start: the back button hides the error panel, clears the first field and lets
+    /// both fields be typed in again.
     /// </summary>
     private void buttonBack()
     {
@@ -285,7 +286,7 @@ public class theOperationOfOneInstruction : MonoBehaviour
          ir1.color = Color.red;
         ir2.text = "110100";
         ir2.color = Color.yellow;
-        ir3.text = "110100";
+        ir3.text = "110110";
         ir3.color = Color.green;
     }
     public void initZhiLingYiMa()
