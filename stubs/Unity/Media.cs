@@ -32,8 +32,10 @@ namespace UnityEngine
         /// <summary>Host: how long a state's clip runs, in seconds (1 unless set).</summary>
         public void SetStateLength(string stateName, float seconds) => lengths[stateName] = seconds;
 
+        /// <summary>Starts the state from its beginning, or lets it go on if it is the one playing.</summary>
         public void Play(string stateName)
         {
+            if (state == stateName) return;
             state = stateName;
             normalized = 0;
         }

@@ -71,7 +71,8 @@ namespace UnityEngine.UI
 
         public UnityEvent<bool> onValueChanged { get; } = new UnityEvent<bool>();
 
-        /// <summary>Setting a new value raises onValueChanged, as a click does.</summary>
+        /// <summary>Setting a new value raises onValueChanged, as a click does; turning on one toggle
+        /// of a group turns the others off.</summary>
         public bool isOn
         {
             get => on;
@@ -79,6 +80,8 @@ namespace UnityEngine.UI
             {
                 if (on == value) return;
                 on = value;
+                if (value && toggleGroup != null)
+                    foreach (Toggle other in toggleGroup.toggles.ToArray()) if (other != this) other.isOn = false;
                 onValueChanged.Invoke(value);
             }
         }
