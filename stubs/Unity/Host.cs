@@ -171,7 +171,6 @@ namespace UnityEngine
             {
                 case WaitForSeconds _: return Time.time >= c.until && frameCount > c.frame;
                 case AsyncOperation op: return op.isDone;
-                case Coroutine other: return other.done;
                 default: return frameCount > c.frame;
             }
         }
