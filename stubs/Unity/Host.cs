@@ -58,7 +58,7 @@ namespace UnityEngine
                     if (Send(m, "Start") is IEnumerator routine) m.StartCoroutine(routine);
                 }
             foreach (MonoBehaviour m in Behaviours())
-                if (m.started && !m.destroyed && m.enabled && m.gameObject.activeInHierarchy) Send(m, "Update");
+                if (m.started && m.enabled && m.gameObject.activeInHierarchy) Send(m, "Update");
             foreach (var call in invokes.ToArray())
                 if (Time.time >= call.due && frameCount > call.frame)
                 {
@@ -87,7 +87,7 @@ namespace UnityEngine
         /// <summary>Destroys every object and sets time, input and scene back to a new start.</summary>
         public static void Reset()
         {
-            foreach (GameObject g in gameObjects.ToArray()) if (g.transform.parent == null) DestroyNow(g);
+            DestroyScene();
             coroutines.Clear();
             invokes.Clear();
             doomed.Clear();
@@ -149,7 +149,8 @@ namespace UnityEngine
             var c = new Coroutine { owner = owner };
             if (routine == null || !owner.gameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the game object is inactive!");
+                Debug.LogError(routine == null ? "Coroutine couldn't be started: no such routine"
+                    : "Coroutine couldn't be started because the game object is inactive!");
                 c.done = true;
                 return c;
             }
@@ -244,9 +245,14 @@ namespace UnityEngine
             foreach (Transform child in g.transform) Activation(child.gameObject, on, false);
         }
 
-        static void LoadScene()
+        static void DestroyScene()
         {
             foreach (GameObject g in gameObjects.ToArray()) if (g.transform.parent == null) DestroyNow(g);
+        }
+
+        static void LoadScene()
+        {
+            DestroyScene();
             string name = pendingScene;
             pendingScene = null;
             pendingLoad.isDone = true;

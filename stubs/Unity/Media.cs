@@ -72,7 +72,7 @@ namespace UnityEngine
         public bool Play(string animation)
         {
             playing = animation;
-            return this[animation] != null;
+            return true;
         }
 
         public bool IsPlaying(string name) => playing == name;

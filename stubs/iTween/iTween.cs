@@ -16,6 +16,7 @@ public class iTween : MonoBehaviour
     bool begun;
     Vector3 from, to;
     Color fromColor, toColor;
+    Graphic graphic;
 
     public static void RotateTo(GameObject target, Vector3 rotation, float time) => Launch(target, Kind.Rotate, time).to = rotation;
 
@@ -35,10 +36,10 @@ public class iTween : MonoBehaviour
 
     void Update()
     {
-        Graphic graphic = GetComponent<Graphic>();
         if (!begun)
         {
             begun = true;
+            graphic = GetComponent<Graphic>();
             from = kind == Kind.Rotate ? transform.localRotation.eulerAngles : transform.localScale;
             if (graphic != null) fromColor = graphic.color;
         }
