@@ -1,6 +1,6 @@
 // A plain stand-in for the EasyAR SDK: the AR engine and the camera can't be had here. Targets
-// load from the JSON file at Path as the SDK's tracker would; a host reports a target found or lost
-// in place of the camera. The licence is never granted: EasyBuild always fails.
+// load from the JSON file at Path as the SDK's tracker would. The licence is never granted: EasyBuild
+// always fails, and only a built engine tracks, so no target is ever found or lost.
 using System;
 using System.IO;
 using LitJson;
@@ -67,16 +67,16 @@ namespace EasyAR
             if (loaded) TargetUnload?.Invoke(this, Tracker, true);
         }
 
-        /// <summary>Host: the camera sees the target (only a loaded target can be tracked).</summary>
+        /// <summary>Host: the camera sees the target (only a loaded target of a built engine is tracked).</summary>
         public void ReportFound()
         {
-            if (loaded) TargetFound?.Invoke(this);
+            if (loaded && ARBuilder.Instance.Built) TargetFound?.Invoke(this);
         }
 
         /// <summary>Host: the camera lost the target.</summary>
         public void ReportLost()
         {
-            if (loaded) TargetLost?.Invoke(this);
+            if (loaded && ARBuilder.Instance.Built) TargetLost?.Invoke(this);
         }
     }
 
@@ -87,7 +87,10 @@ namespace EasyAR
         /// <summary>The key is a licence, and this stand-in grants none.</summary>
         public bool InitializeEasyAR(string key) => false;
 
-        public bool EasyBuild() => false;
+        /// <summary>Never built, as no licence is granted.</summary>
+        internal bool Built { get; }
+
+        public bool EasyBuild() => Built;
     }
 
     public static class Engine
