@@ -137,6 +137,16 @@ public class CircularMotionTests : SceneTest
         Host.Run(0.5f);
         Near(Quaternion.Euler(0, 0, -40) * start, show.ball.rotation);
 
+        // Spun for 4000 frames, a point of the ball 12 from its centre stays 12 from it.
+        Transform point = At("Point", show.ball.gameObject, show.ball.position + new Vector3(0, 12, 0));
+        show.Setballrotatetrue();
+        for (int frame = 0; frame < 4000; frame++)
+        {
+            Host.Frame();
+            Near(12, Apart(point, show.ball));
+        }
+        show.Setballrotatefalse();
+
         show.PauseAni();
         Assert.Equal(0, animation["jiaodongliangshouheng"].speed);
 

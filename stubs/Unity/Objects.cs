@@ -205,7 +205,19 @@ namespace UnityEngine
         readonly List<Transform> children = new List<Transform>();
 
         public Vector3 localPosition { get; set; }
-        public Quaternion localRotation { get; set; } = Quaternion.identity;
+        Quaternion localRot = Quaternion.identity;
+
+        /// <summary>Kept at unit length, as in Unity, so repeated turns stretch nothing under it.</summary>
+        public Quaternion localRotation
+        {
+            get => localRot;
+            set
+            {
+                float n = (float)Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
+                localRot = new Quaternion(value.x / n, value.y / n, value.z / n, value.w / n);
+            }
+        }
+
         public Vector3 localScale { get; set; } = Vector3.one;
 
         internal void CopyLocal(Transform to)
