@@ -84,10 +84,12 @@ public class AnimatorPlayBtn : MonoBehaviour
         //如果图片为重播图片
         else if (img.sprite == replayImg)
         {
-            // Rebind returns the animator to its default pose before the clip starts again.
+            // Rebind returns the animator to its default pose before the clip starts again; the
+            // finish check left speed at 0, so it is set back to 1 for the clip to play.
             ani.Rebind();
             ani.Play(AniName);
-            img.sprite = pauseImg;
+            ani.speed = 1;
+            img.sprite = playImg;
         }
     }
 

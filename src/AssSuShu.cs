@@ -131,10 +131,14 @@ public class AssSuShu : MonoBehaviour {
 			mbutton_prime2.interactable = true;
 			mbutton_prime3.interactable= true;
 			mbutton_prime5.interactable = true;
+			// A tile still shaking or spinning is stopped, so it is not hidden again after the reset.
+			StopAllCoroutines();
 
 			// Assumes at least 30 tiles in myDic; fewer would throw on the missing key.
 			for(int i=0;i<30;i++)
 			{
+				iTween.Stop(myDic[i].gameObject);
+				myDic[i].gameObject.GetComponent<RectTransform>().localScale = Vector3.one;
 				 myDic[i].gameObject.GetComponent<RectTransform>().localRotation= Quaternion.identity;
 				myDic[i].gameObject.SetActive(true);
 

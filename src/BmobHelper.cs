@@ -35,8 +35,9 @@ public class BmobHelper
         bmobQuery.WhereEqualTo("CourseName", DownCourse);
         myBmobUnity.Find<BmobFileData>(GlobalData.m_BombStartName, bmobQuery, (resp1, ex1) =>
         {
-            // A failed query leaves IsDownload unchanged and reports nothing.
-            if (ex1 != null){
+            // A failed query, or one that no course matches, leaves IsDownload unchanged and
+            // reports nothing.
+            if (ex1 != null || resp1.results.Count == 0){
                 return;
             }
             test = resp1.results[0];

@@ -23,9 +23,13 @@ public class ChangeSceneSlider : MonoBehaviour
     void Start()
     {
         bar =GetComponent<Scrollbar>();
-        // Any value change on the scrollbar, even a small drag, triggers the load, and it can fire
-        // several times during one drag.
+        // Any value change on the scrollbar, even a small drag, triggers the load; it can fire
+        // several times during one drag, so only the first starts a load.
         bar.onValueChanged.AddListener(delegate {
+            if (async != null)
+            {
+                return;
+            }
 
             // The AR scan scene reads these globals, so they must be set before the scan scene is
             // loaded.
@@ -33,7 +37,7 @@ public class ChangeSceneSlider : MonoBehaviour
 
             GlobalData.m_SceneName = this.SceneName;
 
-            Application.LoadLevelAsync(GlobalData.m_ARScanLoadScene);
+            async = Application.LoadLevelAsync(GlobalData.m_ARScanLoadScene);
         });
     }
 

@@ -26,7 +26,7 @@ public class DebugLog
     {
         // The file sits under persistentDataPath with the name Debuglog.txt.
         m_Path = Application.persistentDataPath + "/Debuglog.txt";
-        FileStream MyStream = new FileStream(m_Path, System.IO.FileMode.OpenOrCreate);
+        FileStream MyStream = new FileStream(m_Path, System.IO.FileMode.Create);
         //创建文件打开方式
         StreamWriter m_w = new StreamWriter(MyStream);
         m_w.WriteLine(m_Message);

@@ -48,6 +48,8 @@ public class GameMain_GameControl : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        // A lesson paused when it loaded this scene leaves timeScale at 0, so time starts again here.
+        Time.timeScale = 1;
         mytrailbackup = mytrail.transform.localPosition;
         ballbackup = ball.transform.localPosition;
         ballrotate = false;

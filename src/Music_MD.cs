@@ -108,7 +108,13 @@ public class Music_MD : MonoBehaviour {
                 }
                 else
                 {
-                    // mount of 0 here means the last clip was the most recent one started.
+                    // mount of 0 here means the last clip was the most recent one started; as
+                    // above, one at time 0 has finished or never started and is not played again.
+                    if (music[music.Length - 1].time == 0)
+                    {
+                        music[music.Length - 1].gameObject.SetActive(false);
+                    }
+
                     music[music.Length - 1].Play();
                 }
 

@@ -110,6 +110,8 @@ public class analyze_analyseCtr : MonoBehaviour {
 	}
 
 	private void ini(){
+		// A pause left by the scene before carries across LoadScene, so time starts again here.
+		Time.timeScale = 1;
         concept.gameObject.SetActive(false);
         isballmove = false;
         redArrowDown.SetActive(false);

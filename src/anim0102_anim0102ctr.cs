@@ -35,14 +35,14 @@ public class anim0102_anim0102ctr : MonoBehaviour {
 	void Awake () {
 		index = 0;
 		myani = GetComponent<Animation> ();
-		// The hand position is saved in Awake, before Start's ini moves it, so caculatescale
-		// offsets are measured from the position placed in the scene.
-		handbackup = hand.GetComponent<Transform> ().position;
 
 		
 	}
 	void Start () {
 		ini ();
+		// The hand is saved after ini moves it, so caculatescale offsets are measured from the
+		// reset hand position.
+		handbackup = hand.GetComponent<Transform> ().position;
 		// These measurements run after ini resets the ball, so the reference radius uses the reset
 		// position.
 		distance = Vector3.Distance (ball.position, shengzimiddle.position);

@@ -53,6 +53,8 @@ public class show_showCtr : MonoBehaviour {
 
 	void Start ()
 	{
+		// A lesson paused when it loaded this scene leaves timeScale at 0, so time starts again here.
+		Time.timeScale = 1;
 		ballrotate = false;
 		ani0101=false;
 		handbackup=hand.GetComponent<Transform>().position;
@@ -165,8 +167,8 @@ public class show_showCtr : MonoBehaviour {
 
 		if(index%2==1)
 		{
-			// timeScale is global and survives scene loads, so loading another scene while paused
-			// leaves it frozen.
+			// timeScale is global and survives scene loads; each scene sets it back to 1 as it
+			// starts.
 			Time.timeScale = 0;
 		}
 		else

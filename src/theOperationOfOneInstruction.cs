@@ -159,21 +159,22 @@ public class theOperationOfOneInstruction : MonoBehaviour
             }
         }
         
-        // Runs every frame, so numone/numtwo always mirror the current field text; a non-numeric
-        // or out-of-range entry makes Convert.ToInt32 throw here each frame.
-        if (inputone.text != String.Empty)
+        // Runs every frame, so numone/numtwo mirror the field text; an empty entry, or one that is
+        // not a whole number an int can hold, leaves them as they were.
+        int one, two;
+        if (int.TryParse(inputone.text, out one))
         {
             // Binary text is padded to 16 digits and split into two bytes, e.g. 10 gives
             // "0000000000001010", halves "00000000" and "00001010". A value over 65535 gives more
             // than 16 digits, so the halves then miss the high bits.
-            numone = Convert.ToString(Convert.ToInt32(inputone.text), 2).ToString().PadLeft(16, '0');
+            numone = Convert.ToString(one, 2).ToString().PadLeft(16, '0');
             onehalffirst = numone.Substring(0, 8);
             onehalflast = numone.Substring(8, 8);
         }
        
-        if (inputtwo.text != String.Empty)
+        if (int.TryParse(inputtwo.text, out two))
         {
-            numtwo = Convert.ToString(Convert.ToInt32(inputtwo.text), 2).ToString().PadLeft(16, '0');
+            numtwo = Convert.ToString(two, 2).ToString().PadLeft(16, '0');
             twohalffirst = numtwo.Substring(0, 8);
             twohalflast = numtwo.Substring(8, 8);
         }

@@ -173,11 +173,15 @@ public class ArAndScenesTests : SceneTest, IDisposable
         bar.gameObject.AddComponent<ChangeSceneSlider>().SceneName = "BallValve";
         root.SetActive(true);
         Host.Frame();
+        int loads = 0;
+        SceneManager.sceneLoaded += (scene, mode) => loads++;
         bar.value = 0.3f;
+        bar.value = 0.6f;   // the same drag goes on
 
         Assert.Equal(("bymdballvalve_3d", "BallValve"), (GlobalData.m_DownDataName, GlobalData.m_SceneName));
-        Host.Frame();
+        Host.Run(0.1f);
         Assert.Equal(GlobalData.m_ARScanLoadScene, SceneManager.GetActiveScene().name);
+        Assert.Equal(1, loads);
     }
 
     [Fact]

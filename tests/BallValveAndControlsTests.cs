@@ -236,8 +236,10 @@ public class BallValveAndControlsTests : SceneTest
         Near(1, slider.value);
         button.Press();
         Host.Frame();
-        Assert.Same(play.pauseImg, icon.sprite);
+        Assert.Same(play.playImg, icon.sprite);
         Near(0, progress.fillAmount);
+        Host.Run(0.2f);
+        Near(0.2f, progress.fillAmount);
     }
 
     Change3DScreen BuildMenu(AudioClip clickSound)

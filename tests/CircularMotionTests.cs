@@ -198,6 +198,13 @@ public class CircularMotionTests : SceneTest
         Host.Run(0.5f);
         Near(stopped, pull.ball.position);
 
+        // Paused, the way on to the show scene opens it running.
+        pull.Pauseani0101();
+        pull.loadshow();
+        Host.Frame();
+        BuildShow();
+        Assert.Equal(1, Time.timeScale);
+
         Opens(BuildPullIn, (p => p.restart(), "anim0102"));
     }
 
@@ -256,13 +263,11 @@ public class CircularMotionTests : SceneTest
         Assert.True(letter.activeSelf);
     }
 
-    [Fact]
-    public void AnalyzeRevealsTheArrowsInTurnThenMovesTheBall()
+    static analyze_analyseCtr BuildAnalyze()
     {
         GameObject root = Root("analyze");
         Add<Camera>("Camera", root).gameObject.tag = "MainCamera";
         var a = Lesson<analyze_analyseCtr>(root, Vector3.zero);
-        var audio = a.GetComponent<AudioSource>();
         (a.speed, a.maxspeed) = (2, 0.01f);   // the ball moves 100 * 0.01 a second
         a.others = Go("Others", root).transform;
         GameObject trail = Animated("Trail", root, true);
@@ -280,7 +285,15 @@ public class CircularMotionTests : SceneTest
         (a.alphabetP, a.alphabetN, a.alphabetO, a.alphabetV0, a.alphabetV, a.alphabetRO, a.alphabetR) =
             (Go("P", root), Go("N", root), Go("O", root), Go("V0", root), Go("V", root), Go("R0", root), Go("R", root));
         root.SetActive(true);
+        return a;
+    }
 
+    [Fact]
+    public void AnalyzeRevealsTheArrowsInTurnThenMovesTheBall()
+    {
+        var a = BuildAnalyze();
+        var audio = a.GetComponent<AudioSource>();
+        GameObject trail = a.trail.gameObject;
         Host.Run(0.9f);
         Assert.False(trail.GetComponent<Animation>().IsPlaying("TrailAnimation"));
         Host.Run(0.2f);
@@ -311,9 +324,19 @@ public class CircularMotionTests : SceneTest
         Assert.False(a.concept.gameObject.activeSelf);
         Assert.Same(a.myClip23, audio.lastPlayed);
 
+        // Paused, the replay and the main menu each open a scene that runs.
+        a.Pauseani0101();
         a.mbutton_ani01.Press();
         Host.Frame();
         Assert.Equal("analyze", SceneManager.GetActiveScene().name);
+        a = BuildAnalyze();
+        Host.Run(1.1f);
+        Assert.True(a.trail.GetComponent<Animation>().IsPlaying("TrailAnimation"));
+        a.Pauseani0101();
+        a.loadGameMain();
+        Host.Frame();
+        BuildGameMain();
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

@@ -58,40 +58,44 @@ namespace EasyAR
 		}
 
 		/// <summary>
-		/// This recurses, so the globals, the level load and SendMessage all run once for every
-		/// transform in the subtree, not once per find.
+		/// This recurses to show the subtree; the globals, the level load and SendMessage run once
+		/// per find.
 		/// </summary>
 		private void ShowObjects(Transform trans)
 		{
-			//进入远程下载目标提取码
-			GlobalData.m_DownName = m_DownName;
-			//进入远程下载目标数据包
-			GlobalData.m_DownDataName = m_DownDataName;
-			//进入场景
-			GlobalData.m_SceneName = m_SceneName;
-			#region 平台ID
-			// The Bmob ID is chosen by platform flag; both inspector fields should be filled.
-			if (SystemCtrl.m_IsIOS)
+			// Once per find, for the target itself, not again for each transform under it.
+			if (this.transform == trans)
 			{
-				GlobalData.m_BmobID = m_IOSBmobID;
-			}
-			else
-			{
-				GlobalData.m_BmobID = m_AndroidBmpbID;
-			}
-			#endregion
-			Application.LoadLevel(m_loadingSceneName);
-			if (SystemCtrl.m_Debug)
-			{
-				DebugLog.Log(GlobalData.m_DownName + "--" + GlobalData.m_DownDataName + "--" + GlobalData.m_BmobID +"--" + GlobalData.m_SceneName );
-				DebugLog.Log("Load target (): " + Target.Id + " (" + Target.Name + ")  -> " );
-				if (m_TextTest!=null)
-				{				
-					m_TextTest.text = this.gameObject.name;
+				//进入远程下载目标提取码
+				GlobalData.m_DownName = m_DownName;
+				//进入远程下载目标数据包
+				GlobalData.m_DownDataName = m_DownDataName;
+				//进入场景
+				GlobalData.m_SceneName = m_SceneName;
+				#region 平台ID
+				// The Bmob ID is chosen by platform flag; both inspector fields should be filled.
+				if (SystemCtrl.m_IsIOS)
+				{
+					GlobalData.m_BmobID = m_IOSBmobID;
 				}
+				else
+				{
+					GlobalData.m_BmobID = m_AndroidBmpbID;
+				}
+				#endregion
+				Application.LoadLevel(m_loadingSceneName);
+				if (SystemCtrl.m_Debug)
+				{
+					DebugLog.Log(GlobalData.m_DownName + "--" + GlobalData.m_DownDataName + "--" + GlobalData.m_BmobID +"--" + GlobalData.m_SceneName );
+					DebugLog.Log("Load target (): " + Target.Id + " (" + Target.Name + ")  -> " );
+					if (m_TextTest!=null)
+					{				
+						m_TextTest.text = this.gameObject.name;
+					}
+				}
+				//载一次发送一次消息
+				SendMessage();
 			}
-			//载一次发送一次消息
-			SendMessage();
 			for (int i = 0; i < trans.childCount; i++)
 			{
 				ShowObjects(trans.GetChild(i));

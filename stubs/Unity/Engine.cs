@@ -294,8 +294,9 @@ namespace UnityEngine.SceneManagement
         public string name { get; internal set; }
     }
 
-    /// <summary>A load takes effect at the next frame; no scene files exist, so a host builds the
-    /// named scene's objects when sceneLoaded is raised.</summary>
+    /// <summary>A load takes effect at the next frame; loads asked for together queue and take
+    /// effect one a frame, in order, as in Unity. No scene files exist, so a host builds the named
+    /// scene's objects when sceneLoaded is raised.</summary>
     public static class SceneManager
     {
         static string active = "";
@@ -307,8 +308,9 @@ namespace UnityEngine.SceneManagement
 
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
-            Host.pendingScene = sceneName;
-            return Host.pendingLoad = new AsyncOperation();
+            var load = new AsyncOperation();
+            Host.pendingLoads.Enqueue((sceneName, load));
+            return load;
         }
 
         internal static void Loaded(string name)

@@ -39,8 +39,8 @@ namespace UnityEngine
         static readonly List<Object> doomed = new List<Object>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         internal static int frameCount;
-        internal static string pendingScene;
-        internal static AsyncOperation pendingLoad;
+        internal static readonly Queue<(string name, AsyncOperation load)> pendingLoads =
+            new Queue<(string, AsyncOperation)>();
 
         /// <summary>Runs one frame of the given length in seconds (scaled by Time.timeScale).</summary>
         public static void Frame(float delta = 0.02f)
@@ -50,7 +50,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += delta;
             Input.BeginFrame();
-            if (pendingScene != null) LoadScene();
+            if (pendingLoads.Count > 0) LoadScene();
             foreach (MonoBehaviour m in Behaviours())
                 if (m.awoken && !m.started && m.enabled && m.gameObject.activeInHierarchy)
                 {
@@ -91,7 +91,7 @@ namespace UnityEngine
             coroutines.Clear();
             invokes.Clear();
             doomed.Clear();
-            pendingScene = null;
+            pendingLoads.Clear();
             frameCount = 0;
             Time.time = Time.realtimeSinceStartup = Time.deltaTime = 0;
             Time.timeScale = 1;
@@ -253,9 +253,8 @@ namespace UnityEngine
         static void LoadScene()
         {
             DestroyScene();
-            string name = pendingScene;
-            pendingScene = null;
-            pendingLoad.isDone = true;
+            var (name, load) = pendingLoads.Dequeue();
+            load.isDone = true;
             SceneManager.Loaded(name);
         }
     }

@@ -189,6 +189,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
         public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Host.Send(this, methodName));
         public void Invoke(string methodName, float time) => Host.Invoke(this, methodName, time);
+        public void StopAllCoroutines() => Host.StopCoroutines(this);
 
         internal override void Deactivated()
         {

@@ -1,8 +1,8 @@
 // A small working replacement for the iTween plug-in (a Unity plug-in that no registry serves),
 // written from its callers: each call adds a tween component to the object that moves its local
 // rotation, local scale or Image colour to the value, linearly over that many seconds of frames.
-// A new tween of the same kind on an object replaces the running one. Like any component, a tween
-// waits while its object is inactive.
+// A new tween of the same kind on an object replaces the running one; Stop ends them all. Like
+// any component, a tween waits while its object is inactive.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -23,6 +23,16 @@ public class iTween : MonoBehaviour
     public static void ScaleTo(GameObject target, Vector3 scale, float time) => Launch(target, Kind.Scale, time).to = scale;
 
     public static void ColorTo(GameObject target, Color color, float time) => Launch(target, Kind.Color, time).toColor = color;
+
+    /// <summary>Stops every tween on the object where it stands: none moves it again.</summary>
+    public static void Stop(GameObject target)
+    {
+        foreach (iTween running in target.components.OfType<iTween>().ToArray())
+        {
+            running.enabled = false;
+            Destroy(running);
+        }
+    }
 
     static iTween Launch(GameObject target, Kind kind, float time)
     {
