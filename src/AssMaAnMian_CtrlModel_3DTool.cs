@@ -15,17 +15,17 @@ public class AssMaAnMian_CtrlModel_3DTool : MonoBehaviour
 	float x = 0.0f;    //x轴坐标
 	float y = 0.0f;    //y轴坐标
 	
-	private float sizeTime = 0.02f;   //改变大小的时间
+	private float sizeStep = 0.02f;   //改变大小的时间
 	private float size = 0.3f;       //缩放的值
 	public Camera m_MainCamera;
 
 	
 	/// <summary>
-	/// Despite the names, size is kept between about 0.25 and 0.35: growing only while below
-	/// minSize (0.35) and shrinking only while above maxSize (0.25).
+	/// size is kept between about 0.25 and 0.35: growing only while below maxSize and shrinking
+	/// only while above minSize.
 	/// </summary>
-	float maxSize = 0.25f; //设置 camera.orthographicSize的最小值
-	float minSize = 0.35f;    //设置 camera.orthographicSize的最大值
+	float minSize = 0.25f; //设置 camera.orthographicSize的最小值
+	float maxSize = 0.35f;    //设置 camera.orthographicSize的最大值
 	
 	Vector2 oldPosition1;
 	Vector2 oldPosition2;
@@ -98,20 +98,20 @@ public class AssMaAnMian_CtrlModel_3DTool : MonoBehaviour
 				if (isEnlarge(oldPosition1, oldPosition2, newPosition1, newPosition2) == -1)
 				{
 					//放大
-					if (size < minSize)
+					if (size < maxSize)
 					{
 						// One 0.02 step per moving frame; from 0.3 it takes three steps to pass
 						// 0.35, so size can end slightly outside the bounds.
-						size += sizeTime;
+						size += sizeStep;
 					}
 					
 				}
 				else if (isEnlarge(oldPosition1, oldPosition2, newPosition1, newPosition2) == 1)
 				{
 					//缩小
-					if (size > maxSize)
+					if (size > minSize)
 					{
-						size -= sizeTime;
+						size -= sizeStep;
 					}
 				}
 				// oldPosition starts at zero, so the first pinch frame compares against the origin

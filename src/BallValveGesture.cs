@@ -5,7 +5,7 @@ public class BallValveGesture : MonoBehaviour
     public Transform target;             //物体
     float x;
     float y;
-    private float sizeTime = 0.03f;//每帧放大的数值
+    private float sizeStep = 0.03f;//每帧放大的数值
     private float size = 1.5f;       //相机默认视角
     /// <summary>
     /// A larger orthographic size shows more, so maxSize is the lower bound and minSize the upper.
@@ -19,9 +19,9 @@ public class BallValveGesture : MonoBehaviour
 
     void Start()//开始触发
     {
-        Vector3 aa = transform.eulerAngles;
-        x = aa.y;
-        y = aa.x;
+        Vector3 angles = transform.eulerAngles;
+        x = angles.y;
+        y = angles.x;
 
         // Camera.main must be orthographic for this zoom to have an effect.
         Camera.main.orthographicSize = size;
@@ -84,7 +84,7 @@ public class BallValveGesture : MonoBehaviour
                     // becomes 2.01.
                     if (size < minSize)
                     {
-                        size = size + sizeTime;
+                        size = size + sizeStep;
                     }
                 }
                 else if (isEnlarge(oldPosition1, oldPosition2, tempPosition1, tempPosition2) == 1)
@@ -93,7 +93,7 @@ public class BallValveGesture : MonoBehaviour
                     // just below 1.3.
                     if (size > maxSize)
                     {
-                        size = size - sizeTime;
+                        size = size - sizeStep;
                     }
                 }
                 // Positions are stored only on moved frames, so a new pinch first compares against
