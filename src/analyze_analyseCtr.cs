@@ -34,11 +34,11 @@ public class analyze_analyseCtr : MonoBehaviour {
 	private Animation redArrowCenterAni;
 	private Animator blueArrowAni;
 	private Animator yellowArrowAni;
-	private Animation alphabetRAni;
+	private Animation yellowArrowRAni;
 	private Animation alphabetOAni;
-	private Animation alphabetV0Ani;
-	private Animation alphabetROAni;
-	private Animation alphabetVAni;
+	private Animation blueArrowVOAni;
+	private Animation yellowArrowROAni;
+	private Animation blueArrowVAni;
     private Animation alphabetOani;
     //物体
     public GameObject alphabetOobj;
@@ -96,10 +96,10 @@ public class analyze_analyseCtr : MonoBehaviour {
 		redArrowUpAni = redArrowUp.GetComponent<Animation> ();
 		redArrowCenterAni = redArrowCenter.GetComponent<Animation> ();
 		alphabetOani = alphabetOobj.GetComponent<Animation> ();
-		alphabetRAni = yellowArrowR.GetComponent<Animation> ();
-		alphabetV0Ani = blueArrowVO.GetComponent<Animation> ();
-		alphabetROAni = yellowArrowRO.GetComponent<Animation> ();
-		alphabetVAni = blueArrowV.GetComponent<Animation> ();
+		yellowArrowRAni = yellowArrowR.GetComponent<Animation> ();
+		blueArrowVOAni = blueArrowVO.GetComponent<Animation> ();
+		yellowArrowROAni = yellowArrowRO.GetComponent<Animation> ();
+		blueArrowVAni = blueArrowV.GetComponent<Animation> ();
         myAudio = GetComponent<AudioSource>();
 	}
 
@@ -116,7 +116,6 @@ public class analyze_analyseCtr : MonoBehaviour {
         isballmove = false;
         redArrowDown.SetActive(false);
         alphabetP.SetActive(false);
-        redArrowUp.SetActive(false);
         redArrowUp.SetActive(false);
         alphabetN.SetActive(false);
         redArrowCenter.SetActive(false);
@@ -153,7 +152,6 @@ public class analyze_analyseCtr : MonoBehaviour {
         alphabetF.GetComponent<Transform>().LookAt(Camera.main.transform.position);
         alphabetV0.GetComponent<Transform>().LookAt(Camera.main.transform.position);
         alphabetRO.GetComponent<Transform>().LookAt(Camera.main.transform.position);
-        alphabetR.GetComponent<Transform>().LookAt(Camera.main.transform.position);
         alphabetR.GetComponent<Transform>().LookAt(Camera.main.transform.position);
         alphabetV.GetComponent<Transform>().LookAt(Camera.main.transform.position);
     }
@@ -286,7 +284,7 @@ public class analyze_analyseCtr : MonoBehaviour {
 		yield return new WaitForSeconds (10.0f);
 		alphabetV0.SetActive (false);
 		blueArrowVO.SetActive (true);
-		alphabetV0Ani.Play("bluearrowV0");
+		blueArrowVOAni.Play("bluearrowV0");
 		yield return new WaitForSeconds (2.0f);
 		alphabetV0.SetActive (true);
 		StartCoroutine(ani8());
@@ -302,7 +300,7 @@ public class analyze_analyseCtr : MonoBehaviour {
 		}
 		yellowArrowRO.SetActive (true);
 		alphabetRO.SetActive (false);
-		alphabetROAni.Play ("yellowarrowR0");
+		yellowArrowROAni.Play ("yellowarrowR0");
 		yield return new WaitForSeconds (2.0f);
 		alphabetRO.SetActive (true);
 
@@ -337,7 +335,7 @@ public class analyze_analyseCtr : MonoBehaviour {
 		}
 		yellowArrowR.SetActive (true);
 		alphabetR.SetActive (false);
-		alphabetRAni.Play ("yellowarrowR");
+		yellowArrowRAni.Play ("yellowarrowR");
 		yield return new WaitForSeconds (2.0f);
 		alphabetR.SetActive (true);
 		yield return new WaitForSeconds (1.0f);
@@ -353,7 +351,7 @@ public class analyze_analyseCtr : MonoBehaviour {
 		yield return new WaitForSeconds (1.0f);
 		blueArrowV.SetActive (true);
 		alphabetV.SetActive (false);
-		alphabetVAni.Play ("bluearrowV");
+		blueArrowVAni.Play ("bluearrowV");
 		yield return new WaitForSeconds (2.0f);
 		alphabetV.SetActive (true);
 		yield return new WaitForSeconds (2.0f);
