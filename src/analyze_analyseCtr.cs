@@ -171,11 +171,11 @@ public class analyze_analyseCtr : MonoBehaviour {
 	private void caculatescale(){
 		// Ratio of current radius to start radius, e.g. start 20 and now 15 gives 0.75: the outer
 		// rope part scales to 22.5 in z, the middle part grows to 77.5, and the hand drops by 3.
-		var currentrario = Vector3.Distance (ball.position, shengzimiddle.position) / distance;
-		shengzi.localScale = new Vector3 (8,8,30*currentrario);
+		var currentratio = Vector3.Distance (ball.position, shengzimiddle.position) / distance;
+		shengzi.localScale = new Vector3 (8,8,30*currentratio);
 		speed = l / Vector3.Distance (ball.position, shengzimiddle.position);
-		shengzimiddle.localScale = new Vector3 (8,8,70+ 30*(1-currentrario));
-		hand.GetComponent<Transform> ().position = handbackup + new Vector3 (0, 12 * (currentrario - 1), 0);
+		shengzimiddle.localScale = new Vector3 (8,8,70+ 30*(1-currentratio));
+		hand.GetComponent<Transform> ().position = handbackup + new Vector3 (0, 12 * (currentratio - 1), 0);
 		speed = l / Vector3.Distance (ball.position, shengzimiddle.position);
 		// The centre arrow is scaled by 2/speed, so it shortens as speed rises.
 		redArrowCenterAni.GetComponent<Transform>().localScale = new Vector3(1,2/speed,1);

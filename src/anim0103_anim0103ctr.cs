@@ -48,11 +48,11 @@ public class anim0103_anim0103ctr : MonoBehaviour {
 		ratio = 1;
 	}
 	private void caculatescale(){
-		var currentrario = Vector3.Distance (ball.position, shengzimiddle.position) / distance;
-		shengzi.localScale = new Vector3 (8,8,30*currentrario);
+		var currentratio = Vector3.Distance (ball.position, shengzimiddle.position) / distance;
+		shengzi.localScale = new Vector3 (8,8,30*currentratio);
 		speed = l / Vector3.Distance (ball.position, shengzimiddle.position);
-		shengzimiddle.localScale = new Vector3 (8,8,70+ 30*(1-currentrario));
-		hand.GetComponent<Transform> ().position = handbackup + new Vector3 (0, 12 * (currentrario - 1), 0);
+		shengzimiddle.localScale = new Vector3 (8,8,70+ 30*(1-currentratio));
+		hand.GetComponent<Transform> ().position = handbackup + new Vector3 (0, 12 * (currentratio - 1), 0);
 		speed = l / Vector3.Distance (ball.position, shengzimiddle.position);
 	}
 	// Update is called once per frame
