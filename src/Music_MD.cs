@@ -11,7 +11,7 @@ public class Music_MD : MonoBehaviour {
     /// <summary>
     /// 继续播放声音
     /// </summary>
-    private bool isMusicPlayeOnce;
+    private bool isMusicPlayOnce;
 
     /// <summary>
     /// 各部件对应的声音
@@ -21,7 +21,7 @@ public class Music_MD : MonoBehaviour {
     /// <summary>
     /// 声音序号
     /// </summary>
-    private int mount;
+    private int musicIndex;
 
 
     /// <summary>
@@ -29,9 +29,9 @@ public class Music_MD : MonoBehaviour {
     /// </summary>
     public void StartMusic()
     {
-        // mount is the index of the clip about to play; it advances after each call and wraps to 0
-        // after the last clip.
-        Debug.Log("播放的声音序号：" + mount);
+        // musicIndex is the clip about to play; it advances after each call and wraps to 0 after
+        // the last clip.
+        Debug.Log("播放的声音序号：" + musicIndex);
 
         //① 防止音乐重叠同时播放
 
@@ -42,20 +42,20 @@ public class Music_MD : MonoBehaviour {
             music[i].gameObject.SetActive(false);
         }
 
-        music[mount].gameObject.SetActive(true);
+        music[musicIndex].gameObject.SetActive(true);
 
-        if (music[mount] != null)
+        if (music[musicIndex] != null)
         {
-            music[mount].SetScheduledStartTime(0.001);
-            music[mount].Play();
+            music[musicIndex].SetScheduledStartTime(0.001);
+            music[musicIndex].Play();
         }
 
         // Example with three clips: calls play 0, 1, 2, then 0 again.
-        mount++;
+        musicIndex++;
 
-        if (mount == music.Length)
+        if (musicIndex == music.Length)
         {
-            mount = 0;
+            musicIndex = 0;
         }
 
     }
@@ -73,42 +73,42 @@ public class Music_MD : MonoBehaviour {
         {
             if (!isMusicPauseOnce)
             {
-                if (mount > 0)
+                if (musicIndex > 0)
                 {
-                    Debug.Log("暂停的声音序号：" + (mount - 1));
-                    music[mount - 1].Pause();
+                    Debug.Log("暂停的声音序号：" + (musicIndex - 1));
+                    music[musicIndex - 1].Pause();
                 }
 
-                // After a wrap mount is 0, so the last clip is the one that may still be playing.
+                // After a wrap musicIndex is 0, so the last clip is the one that may still play.
                 if (music[music.Length - 1].gameObject.activeSelf)
                 {
                     music[music.Length - 1].Pause();
                 }
                 isMusicPauseOnce = true;
-                isMusicPlayeOnce = false;
+                isMusicPlayOnce = false;
             }
 
         }
         else
         {
-            if (!isMusicPlayeOnce)
+            if (!isMusicPlayOnce)
             {
-                if (mount > 0)
+                if (musicIndex > 0)
                 {
-                    Debug.Log("暂停的声音序号：" + (mount - 1));
+                    Debug.Log("暂停的声音序号：" + (musicIndex - 1));
 
                     // A clip at time 0 never started, so it is deactivated; Play on an inactive
                     // source does not sound.
-                    if (music[mount - 1].time == 0)
+                    if (music[musicIndex - 1].time == 0)
                     {
-                        music[mount - 1].gameObject.SetActive(false);
+                        music[musicIndex - 1].gameObject.SetActive(false);
                     }
 
-                    music[mount - 1].Play();
+                    music[musicIndex - 1].Play();
                 }
                 else
                 {
-                    // mount of 0 here means the last clip was the most recent one started; as
+                    // musicIndex of 0 here means the last clip was the most recent one started; as
                     // above, one at time 0 has finished or never started and is not played again.
                     if (music[music.Length - 1].time == 0)
                     {
@@ -119,7 +119,7 @@ public class Music_MD : MonoBehaviour {
                 }
 
 
-                isMusicPlayeOnce = true;
+                isMusicPlayOnce = true;
                 isMusicPauseOnce = false;
             }
 
@@ -129,11 +129,9 @@ public class Music_MD : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        isMusicPlayeOnce = false;
+        isMusicPlayOnce = false;
 
-        isMusicPlayeOnce = false;
-
-        mount = 0;
+        musicIndex = 0;
 
         for (int i = 0; i < music.Length; i++)
         {
