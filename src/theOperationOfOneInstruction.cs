@@ -167,14 +167,14 @@ public class theOperationOfOneInstruction : MonoBehaviour
             // Binary text is padded to 16 digits and split into two bytes, e.g. 10 gives
             // "0000000000001010", halves "00000000" and "00001010". A value over 65535 gives more
             // than 16 digits, so the halves then miss the high bits.
-            numone = Convert.ToString(one, 2).ToString().PadLeft(16, '0');
+            numone = Convert.ToString(one, 2).PadLeft(16, '0');
             onehalffirst = numone.Substring(0, 8);
             onehalflast = numone.Substring(8, 8);
         }
        
         if (int.TryParse(inputtwo.text, out two))
         {
-            numtwo = Convert.ToString(two, 2).ToString().PadLeft(16, '0');
+            numtwo = Convert.ToString(two, 2).PadLeft(16, '0');
             twohalffirst = numtwo.Substring(0, 8);
             twohalflast = numtwo.Substring(8, 8);
         }
@@ -421,7 +421,7 @@ public class theOperationOfOneInstruction : MonoBehaviour
         // The sum is recomputed from the raw field text rather than from numone/numtwo, so it
         // shows the correct result even if a half was not displayed. For example, 3 + 5 gives
         // "0000000000001000".
-        newgr.text = Convert.ToString(Convert.ToInt32(inputone.text) + Convert.ToInt32(inputtwo.text), 2).ToString().PadLeft(16, '0');
+        newgr.text = Convert.ToString(Convert.ToInt32(inputone.text) + Convert.ToInt32(inputtwo.text), 2).PadLeft(16, '0');
     }
 
     /// <summary>

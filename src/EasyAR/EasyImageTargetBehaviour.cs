@@ -23,10 +23,10 @@ namespace EasyAR
 			base.Awake();
 			// Handlers are attached in Awake, before Start, so events raised once tracking starts
 			// reach them.
-			base.TargetFound += new System.Action<ImageTargetBaseBehaviour>(this.OnTargetFound);
-			base.TargetLost += new System.Action<ImageTargetBaseBehaviour>(this.OnTargetLost);
-			base.TargetLoad += new System.Action<ImageTargetBaseBehaviour, ImageTrackerBaseBehaviour, bool>(this.OnTargetLoad);
-			base.TargetUnload += new System.Action<ImageTargetBaseBehaviour, ImageTrackerBaseBehaviour, bool>(this.OnTargetUnload);
+			base.TargetFound += this.OnTargetFound;
+			base.TargetLost += this.OnTargetLost;
+			base.TargetLoad += this.OnTargetLoad;
+			base.TargetUnload += this.OnTargetUnload;
 			// Target data is read from targets.json in the persistent data folder.
 			this.Path = Application.persistentDataPath + "/targets.json";
 		}
