@@ -30,18 +30,16 @@ public class BmobHelper
     public void SetURL(BmobUnity myBmobUnity)
     {
         BmobQuery bmobQuery = new BmobQuery();
-        BmobFileData test = new BmobFileData();
         // DownCourse must be set before this call; only the first match is used.
         bmobQuery.WhereEqualTo("CourseName", DownCourse);
-        myBmobUnity.Find<BmobFileData>(GlobalData.m_BombStartName, bmobQuery, (resp1, ex1) =>
+        myBmobUnity.Find<BmobFileData>(GlobalData.m_BmobTableName, bmobQuery, (resp1, ex1) =>
         {
             // A failed query, or one that no course matches, leaves IsDownload unchanged and
             // reports nothing.
             if (ex1 != null || resp1.results.Count == 0){
                 return;
             }
-            test = resp1.results[0];
-            URL = test.Assetbundle.url;
+            URL = resp1.results[0].Assetbundle.url;
 			if (SystemCtrl.m_Debug) {
 					DebugLog.Log ("SetURL-->>" + URL);
 			}

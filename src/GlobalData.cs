@@ -20,5 +20,5 @@ public class GlobalData
     /// <summary>
     /// The Bmob table of course downloads, one row per course.
     /// </summary>
-    public static string m_BombStartName = "BmobFileData";
+    public static string m_BmobTableName = "BmobFileData";
 }

@@ -12,7 +12,7 @@ public class BmobAndUIManagerTests : SceneTest
     {
         var bmob = Add<BmobUnity>("Bmob", null);
         Directory.CreateDirectory(bmob.DataFolder);
-        string table = Path.Combine(bmob.DataFolder, GlobalData.m_BombStartName + ".json");
+        string table = Path.Combine(bmob.DataFolder, GlobalData.m_BmobTableName + ".json");
         (BmobHelper.IsDownload, BmobHelper.URL, BmobHelper.DownCourse) = (false, null, "Valve");
         try
         {
