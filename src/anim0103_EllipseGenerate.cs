@@ -38,7 +38,7 @@ public class anim0103_EllipseGenerate : MonoBehaviour {
 	void CreatePoints()
 	{
 		//角度转化为弧度 degree->Rad
-		float angleInRad = angle * 0.017453292f;
+		float angleInRad = angle * Mathf.Deg2Rad;
 		float interval = angleInRad / nodeCount;
 		// Float accumulation may skip the final point at exactly 2π, giving 10 or 11 points.
 		for (float f = 0; f <= angleInRad; f += interval) {

@@ -30,7 +30,7 @@ public class apply_EarthEllipseGenerate : MonoBehaviour {
 	void CreatePoints()
 	{
 		//角度转化为弧度 degree->Rad
-		float angleInRad = angle * 0.017453292f;
+		float angleInRad = angle * Mathf.Deg2Rad;
 		float interval = angleInRad / nodeCount;
 		for (float f = 0; f <= angleInRad; f += interval) {
 			// Starts at (-a, 0) and runs through angle degrees; with the defaults that is 10 steps
