@@ -52,15 +52,15 @@ public class ARPathJosn : MonoBehaviour
         jsonObject["images"] = imageArray;
         // Reads m_ImageTargetName as it stands, so ReshImageTarget must have filled it first; an
         // empty list gives an empty "images" array.
-        JsonData[] m_ListImage = new JsonData[JsonDataManager.m_ImageTargetName.Count];
+        JsonData[] entries = new JsonData[JsonDataManager.m_ImageTargetName.Count];
         for (int i = 0; i < JsonDataManager.m_ImageTargetName.Count; i++)
         {
-            m_ListImage[i] = new JsonData();
+            entries[i] = new JsonData();
             // Every target is assumed to be a ".jpg" under m_PicturePath, whatever the extension
             // of the scanned file.
-            m_ListImage[i]["image"] = m_PicturePath + JsonDataManager.m_ImageTargetName[i] + ".jpg";
-            m_ListImage[i]["name"] = JsonDataManager.m_ImageTargetName[i];
-            imageArray.Add(m_ListImage[i]);
+            entries[i]["image"] = m_PicturePath + JsonDataManager.m_ImageTargetName[i] + ".jpg";
+            entries[i]["name"] = JsonDataManager.m_ImageTargetName[i];
+            imageArray.Add(entries[i]);
         }
 
         m_TargetsJsonData = jsonObject.ToJson();
@@ -68,20 +68,20 @@ public class ARPathJosn : MonoBehaviour
     }
 
     //保存Json数据到本地
-    public static void Creates(string m_Message)
+    public static void Creates(string message)
     {
         DebugLog.Log("Json保存的路径：" + PathManager.m_JsonCreatPath);
         // OpenOrCreate keeps existing bytes past the new end, which is why Deletejson runs before
         // this.
         FileStream file = new FileStream(PathManager.m_JsonCreatPath, FileMode.OpenOrCreate);
-        StreamWriter swuser = new StreamWriter(file);
+        StreamWriter writer = new StreamWriter(file);
 
-        swuser.WriteLine(m_Message);
+        writer.WriteLine(message);
 
         // Set before the writer closes, so readers may see the flag while the data is still
         // unflushed.
         m_JsonIsComplete = true;
-        swuser.Close();
+        writer.Close();
     }
     public void ReshJson()
     {
