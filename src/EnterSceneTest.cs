@@ -23,13 +23,13 @@ public class EnterSceneTest : MonoBehaviour {
         m_Button = this.gameObject.GetComponent<Button>();
         m_Button.onClick.AddListener(()=> 
         { 
-            string Ass=  m_StringAssName.text;
-            DebugLog.Log("输入的名字是：" + Ass);
+            string assetName=  m_StringAssName.text;
+            DebugLog.Log("输入的名字是：" + assetName);
             // The download and scene names keep the typed case while the data name is lowercased,
             // e.g. " Book1 " gives "Book1" and "book1".
-            GlobalData.m_DownName = Ass.Trim();
-            GlobalData.m_DownDataName = Ass.ToLower().Trim();
-            GlobalData.m_SceneName = Ass.Trim();
+            GlobalData.m_DownName = assetName.Trim();
+            GlobalData.m_DownDataName = assetName.ToLower().Trim();
+            GlobalData.m_SceneName = assetName.Trim();
 
 
             // The app id is picked from the SystemCtrl.m_IsIOS flag, not from the runtime

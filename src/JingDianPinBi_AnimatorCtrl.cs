@@ -38,16 +38,15 @@ public class JingDianPinBi_AnimatorCtrl : MonoBehaviour {
 
 
 	/// <summary>
-	/// The parameter hides the field of the same name, so the caller's name is used, not the
-	/// inspector value.
+	/// Plays the state the caller names, not the inspector value.
 	/// </summary>
-	public  void AnimatorPlay(string m_AnimatorName,bool m_IsShow)
+	public  void AnimatorPlay(string animatorName,bool isShow)
 	{
-		if(m_IsShow)
+		if(isShow)
 		{
-			m_NuoDunAnimator.Play(m_AnimatorName);
-			DebugLog.Log("m_IsShow:"+m_IsShow);
-			DebugLog.Log("动画状态机的名字是:" +m_AnimatorName);
+			m_NuoDunAnimator.Play(animatorName);
+			DebugLog.Log("m_IsShow:"+isShow);
+			DebugLog.Log("动画状态机的名字是:" +animatorName);
 		}
 		
 	}
