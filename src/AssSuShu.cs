@@ -14,9 +14,9 @@ public class AssSuShu : MonoBehaviour {
 	public Button mbutton_prime5;
 	public Button mbutton_reset;
 	private List<Image> myList = new List<Image>();
-	private List<int> primeNum2 = new List<int>();
-	private List<int> primeNum3 = new List<int>();
-	private List<int> primeNum5 = new List<int>();
+	private List<int> multiplesOf2 = new List<int>();
+	private List<int> multiplesOf3 = new List<int>();
+	private List<int> multiplesOf5 = new List<int>();
 
 	private Dictionary<int,Image> myDic = new Dictionary<int,Image> ();
 
@@ -41,19 +41,19 @@ public class AssSuShu : MonoBehaviour {
 		// 30.
 		for (int i =1; i<31; i++) {
 			if (i % 2 == 0) {
-				primeNum2.Add (i);
+				multiplesOf2.Add (i);
 			}
 			 
 		}
 		for (int i =1; i<31; i++) {
 			if (i % 3 == 0) {
-				primeNum3.Add (i);
+				multiplesOf3.Add (i);
 			}
 			
 		}
 		for (int i =1; i<31; i++) {
 			if (i % 5 == 0) {
-				primeNum5.Add (i);
+				multiplesOf5.Add (i);
 			}
 		}
 		
@@ -102,7 +102,7 @@ public class AssSuShu : MonoBehaviour {
 	void mButton2 ()
 	{
 		mbutton_prime2.onClick.AddListener (() => {
-			primeEffect (primeNum2);
+			primeEffect (multiplesOf2);
 			// Disabled after one use until reset, so a multiple cannot be knocked out twice by the
 			// same button.
 			mbutton_prime2.interactable = false;
@@ -112,7 +112,7 @@ public class AssSuShu : MonoBehaviour {
 	void mButton3 ()
 	{
 		mbutton_prime3.onClick.AddListener (() => {
-			primeEffect (primeNum3);
+			primeEffect (multiplesOf3);
 			mbutton_prime3.interactable= false;
 		});
 
@@ -121,7 +121,7 @@ public class AssSuShu : MonoBehaviour {
 	void mButton5()
 	{
 		mbutton_prime5.onClick.AddListener (() => {
-			primeEffect (primeNum5);
+			primeEffect (multiplesOf5);
 			mbutton_prime5.interactable = false;
 		});
 	}
