@@ -6,13 +6,13 @@ public class BallValveChangeMaterial : MonoBehaviour {
 
     public Texture GQ_MD_Self;
     public Scrollbar bar;
-    private Material[] selfMesh;
+    private Material[] selfMaterials;
 
     void Awake()
     {
         // materials returns this renderer's own copies, so edits here do not change the shared
         // asset.
-        selfMesh = GetComponent<Renderer>().materials;        
+        selfMaterials = GetComponent<Renderer>().materials;        
     }
 
 	// Use this for initialization
@@ -26,8 +26,8 @@ public class BallValveChangeMaterial : MonoBehaviour {
         {
             // The renderer needs at least two materials; the second is switched to Standard with
             // the given texture.
-            selfMesh[1].shader = Shader.Find("Standard");
-            selfMesh[1].SetTexture("_MainTex", GQ_MD_Self);
+            selfMaterials[1].shader = Shader.Find("Standard");
+            selfMaterials[1].SetTexture("_MainTex", GQ_MD_Self);
         }
     }
 }

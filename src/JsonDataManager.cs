@@ -17,8 +17,8 @@ public class JsonDataManager : MonoBehaviour
     public static List<string> m_ImageTargetName = new List<string>();
     public void ReshImageTarget()
     {
-        DirectoryInfo direction = new DirectoryInfo(PathManager.m_PicturePath);
-        FileInfo[] files = direction.GetFiles();
+        DirectoryInfo directory = new DirectoryInfo(PathManager.m_PicturePath);
+        FileInfo[] files = directory.GetFiles();
 
         m_ImageTargetName.Clear();
         for (int i = 0; i < files.Length; i++)
