@@ -14,6 +14,6 @@ public class inputFieldCtr : Develop.MonoSingleton<inputFieldCtr>
     {
         int one, two;
         mybool = int.TryParse(input1.text, out one) && int.TryParse(input2.text, out two)
-            && one >= 0 && two >= 0 && one + two <= 65535;
+            && one >= 0 && two >= 0 && one + two <= ushort.MaxValue;
     }
 }
